@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.Gms.Maps.Model;
+using Android.Runtime;
 using Com.Google.Maps.Android.Clustering;
 using Com.Google.Maps.Android.Clustering.Algo;
 
@@ -26,5 +27,13 @@ static class Program {
 		cluster.Remove (places [2]);
 		Console.WriteLine ($"cluster of {cluster.Size} at {cluster.Position.Latitude}, {cluster.Position.Longitude}: "
 			+ string.Join (", ", cluster.Items.Cast<IClusterItem> ().Select (i => i.Title)));
+
+		// The Java distance-based algorithm, handed over as Java code would hand it.
+		var type = JNIEnv.FindClass ("standin/DistanceAlgorithm");
+		var algorithm = Java.Lang.Object.GetObject<IAlgorithm> (JNIEnv.NewObject (type, JNIEnv.GetMethodID (type, "<init>", "()V")), JniHandleOwnership.TransferLocalRef);
+		algorithm.AddItems (places);
+		foreach (var zoom in new [] { 10f, 15f })
+			Console.WriteLine ($"zoom {zoom}: " + string.Join (" | ", algorithm.GetClusters (zoom).Cast<ICluster> ()
+				.Select (c => string.Join (", ", c.Items.Cast<IClusterItem> ().Select (i => i.Title)))));
 	}
 }

@@ -1,4 +1,6 @@
+using System;
 using Android.Gms.Maps.Model;
+using Android.Runtime;
 using Com.Google.Maps.Android.Clustering;
 
 namespace Tests {
@@ -14,5 +16,17 @@ namespace Tests {
 		public LatLng Position { get; }
 		public string Title { get; }
 		public string Snippet { get; }
+	}
+
+	static class Jni {
+		// A Java object made as Java code would hand it over.
+		public static T New<T> (string className, string signature, params JValue[] args) where T : class, IJavaObject
+		{
+			var type = JNIEnv.FindClass (className);
+			var handle = JNIEnv.NewObject (type, JNIEnv.GetMethodID (type, "<init>", signature), args);
+			return Java.Lang.Object.GetObject<T> (handle, JniHandleOwnership.TransferLocalRef);
+		}
+
+		public static IntPtr Method (IJavaObject o, string name, string signature) => JNIEnv.GetMethodID (JNIEnv.GetObjectClass (o.Handle), name, signature);
 	}
 }
