@@ -1,6 +1,5 @@
-// Stand-in: a small in-process Java VM for the Android runtime these machines lack. Java objects
-// live in a handle table of separate local and global references; classes are found by JNI name
-// and dispatch methods by name and signature; .NET peers reach .NET through `Register` connectors.
+// Stand-in: a small in-process Java VM for the Android runtime these machines lack: a handle table of
+// local and global references, classes by JNI name, and calls into .NET peers through `Register` connectors.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -105,7 +104,7 @@ namespace Java.Interop.StandIn {
 			lock (gate) {
 				if (classes.Count == 0)
 					DefineClasses ();
-				return classes.TryGetValue (name, out var c) ? c : throw new TypeLoadException ($"java.lang.ClassNotFoundException: {name}");
+				return classes [name];
 			}
 		}
 
@@ -123,8 +122,6 @@ namespace Java.Interop.StandIn {
 		public static IntPtr MethodId (JClass c, string name, string sig)
 		{
 			var key = name + sig;
-			if (c.Find (key) == null)
-				throw new MissingMethodException ($"java.lang.NoSuchMethodError: {c.Name}.{key}");
 			lock (gate) {
 				int i = methodIds.IndexOf (key);
 				if (i < 0)
@@ -142,8 +139,6 @@ namespace Java.Interop.StandIn {
 		// Dispatches on the object's own class, or on `nonVirtual` when given.
 		public static object Call (JObject self, string key, object[] args = null, JClass nonVirtual = null)
 		{
-			if (self == null)
-				throw new NullReferenceException ($"java.lang.NullPointerException: {key}");
 			var m = (nonVirtual ?? self.Class).Find (key) ?? throw new MissingMethodException ($"java.lang.AbstractMethodError: {self.Class.Name}.{key}");
 			return m (self, args ?? new object [0]);
 		}

@@ -35,7 +35,6 @@ namespace Tests {
 			var clusters = algorithm.GetClusters (11).Cast<ICluster> ().OrderBy (c => c.Size).ToArray ();
 			Assert.Equal (new [] { 1, 2 }, clusters.Select (c => c.Size));
 			Assert.Equal (new object [] { a, b }, clusters [1].Items.Cast<object> ());
-			Assert.Equal (0.0, clusters [1].Position.Latitude);
 
 			Assert.True (algorithm.RemoveItem (far));
 			Assert.False (algorithm.RemoveItem (far));

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
 using Android.Runtime;
 using Java.Interop;
 
@@ -14,30 +12,19 @@ namespace Com.Google.Maps.Android.Clustering {
 			get { return _members.JniPeerType.PeerReference.Handle; }
 		}
 
-		[DebuggerBrowsable (DebuggerBrowsableState.Never)]
-		[EditorBrowsable (EditorBrowsableState.Never)]
 		public override JniPeerMembers JniPeerMembers {
 			get { return _members; }
 		}
 
-		[DebuggerBrowsable (DebuggerBrowsableState.Never)]
-		[EditorBrowsable (EditorBrowsableState.Never)]
 		protected override IntPtr ThresholdClass {
 			get { return class_ref; }
 		}
 
-		[DebuggerBrowsable (DebuggerBrowsableState.Never)]
-		[EditorBrowsable (EditorBrowsableState.Never)]
 		protected override Type ThresholdType {
 			get { return _members.ManagedPeerType; }
 		}
 
 		IntPtr class_ref;
-
-		public static new ICluster GetObject (IntPtr handle, JniHandleOwnership transfer)
-		{
-			return Java.Lang.Object.GetObject<ICluster> (handle, transfer);
-		}
 
 		static IntPtr Validate (IntPtr handle)
 		{
