@@ -13,7 +13,7 @@ namespace Tests {
 		// 80 px apart on the equator at zoom 10 (256 * 2^10 px for 360 degrees).
 		const double Apart = 80 * 360.0 / (256 << 10);
 
-		static int[] Sizes (ICollection clusters) => clusters.Cast<ICluster> ().Select (c => c.Size).OrderBy (s => s).ToArray ();
+		internal static int[] Sizes (ICollection clusters) => clusters.Cast<ICluster> ().Select (c => c.Size).OrderBy (s => s).ToArray ();
 
 		[Fact]
 		public void JavaAlgorithmClustersDotNetItems ()
@@ -102,28 +102,25 @@ namespace Tests {
 		{
 			var algorithm = new Algorithm ();
 			var item = new Place (1, 2);
-			IntPtr Call (string name, string signature, params JValue[] args) => JNIEnv.CallObjectMethod (algorithm.Handle, Jni.Method (algorithm, name, signature), args);
-			bool Ask (string name, string signature, params JValue[] args) => JNIEnv.CallBooleanMethod (algorithm.Handle, Jni.Method (algorithm, name, signature), args);
-			void Do (string name, string signature, params JValue[] args) => JNIEnv.CallVoidMethod (algorithm.Handle, Jni.Method (algorithm, name, signature), args);
 
-			Assert.True (Ask ("addItem", "(Lcom/google/maps/android/clustering/ClusterItem;)Z", new JValue (item.Handle)));
-			Assert.True (Ask ("addItems", "(Ljava/util/Collection;)Z", new JValue (JavaCollection.ToLocalJniHandle (new [] { new Place (5, 6) }))));
-			Assert.False (Ask ("updateItem", "(Lcom/google/maps/android/clustering/ClusterItem;)Z", new JValue (item.Handle)));
-			Assert.True (Ask ("removeItem", "(Lcom/google/maps/android/clustering/ClusterItem;)Z", new JValue (item.Handle)));
-			Assert.False (Ask ("removeItems", "(Ljava/util/Collection;)Z", new JValue (JavaCollection.ToLocalJniHandle (new [] { item }))));
-			Do ("setMaxDistanceBetweenClusteredItems", "(I)V", new JValue (70));
+			Assert.True (Jni.Ask (algorithm, "addItem", "(Lcom/google/maps/android/clustering/ClusterItem;)Z", new JValue (item.Handle)));
+			Assert.True (Jni.Ask (algorithm, "addItems", "(Ljava/util/Collection;)Z", new JValue (JavaCollection.ToLocalJniHandle (new [] { new Place (5, 6) }))));
+			Assert.False (Jni.Ask (algorithm, "updateItem", "(Lcom/google/maps/android/clustering/ClusterItem;)Z", new JValue (item.Handle)));
+			Assert.True (Jni.Ask (algorithm, "removeItem", "(Lcom/google/maps/android/clustering/ClusterItem;)Z", new JValue (item.Handle)));
+			Assert.False (Jni.Ask (algorithm, "removeItems", "(Ljava/util/Collection;)Z", new JValue (JavaCollection.ToLocalJniHandle (new [] { item }))));
+			Jni.Do (algorithm, "setMaxDistanceBetweenClusteredItems", "(I)V", new JValue (70));
 			Assert.Equal (70, JNIEnv.CallIntMethod (algorithm.Handle, Jni.Method (algorithm, "getMaxDistanceBetweenClusteredItems", "()I")));
-			Do ("lock", "()V");
-			Do ("onCameraChange", "(Lcom/google/android/gms/maps/model/CameraPosition;)V", new JValue (new CameraPosition (new LatLng (0, 0), 7).Handle));
-			var clusters = JavaSet.FromJniHandle (Call ("getClusters", "(F)Ljava/util/Set;", new JValue (9f)), JniHandleOwnership.TransferLocalRef);
-			Do ("unlock", "()V");
-			Assert.True (Ask ("shouldReclusterOnMapMovement", "()Z"));
+			Jni.Do (algorithm, "lock", "()V");
+			Jni.Do (algorithm, "onCameraChange", "(Lcom/google/android/gms/maps/model/CameraPosition;)V", new JValue (new CameraPosition (new LatLng (0, 0), 7).Handle));
+			var clusters = JavaSet.FromJniHandle (Jni.Call (algorithm, "getClusters", "(F)Ljava/util/Set;", new JValue (9f)), JniHandleOwnership.TransferLocalRef);
+			Jni.Do (algorithm, "unlock", "()V");
+			Assert.True (Jni.Ask (algorithm, "shouldReclusterOnMapMovement", "()Z"));
 			Assert.Equal (new object [] { "lock", 7f, 9f, "unlock" }, algorithm.Calls);
 			Assert.Same (algorithm, Assert.Single (clusters));
-			Assert.Single (JavaCollection.FromJniHandle (Call ("getItems", "()Ljava/util/Collection;"), JniHandleOwnership.TransferLocalRef));
+			Assert.Single (JavaCollection.FromJniHandle (Jni.Call (algorithm, "getItems", "()Ljava/util/Collection;"), JniHandleOwnership.TransferLocalRef));
 			Assert.Equal (1, JNIEnv.CallIntMethod (algorithm.Handle, Jni.Method (algorithm, "getSize", "()I")));
-			Assert.Equal (4.0, Java.Lang.Object.GetObject<LatLng> (Call ("getPosition", "()Lcom/google/android/gms/maps/model/LatLng;"), JniHandleOwnership.TransferLocalRef).Longitude);
-			Do ("clearItems", "()V");
+			Assert.Equal (4.0, Java.Lang.Object.GetObject<LatLng> (Jni.Call (algorithm, "getPosition", "()Lcom/google/android/gms/maps/model/LatLng;"), JniHandleOwnership.TransferLocalRef).Longitude);
+			Jni.Do (algorithm, "clearItems", "()V");
 			Assert.Empty (algorithm.Added);
 		}
 	}

@@ -28,5 +28,10 @@ namespace Tests {
 		}
 
 		public static IntPtr Method (IJavaObject o, string name, string signature) => JNIEnv.GetMethodID (JNIEnv.GetObjectClass (o.Handle), name, signature);
+
+		// Calls as Java code makes them, through method IDs.
+		public static IntPtr Call (IJavaObject o, string name, string signature, params JValue[] args) => JNIEnv.CallObjectMethod (o.Handle, Method (o, name, signature), args);
+		public static bool Ask (IJavaObject o, string name, string signature, params JValue[] args) => JNIEnv.CallBooleanMethod (o.Handle, Method (o, name, signature), args);
+		public static void Do (IJavaObject o, string name, string signature, params JValue[] args) => JNIEnv.CallVoidMethod (o.Handle, Method (o, name, signature), args);
 	}
 }

@@ -26,15 +26,12 @@ namespace Tests {
 			return algorithm.GetClusters (5);
 		}
 
-		static IntPtr Call (IJavaObject o, string name, string signature, params JValue[] args) => JNIEnv.CallObjectMethod (o.Handle, Jni.Method (o, name, signature), args);
-
 		[Fact]
 		public void JavaRendererHoldsWhatDotNetSends ()
 		{
 			var renderer = Jni.New<IClusterRenderer> ("standin/Renderer", "()V");
 			var listeners = Listeners.Select (l => new Listener ()).ToArray ();
 			var clusters = Clusters ();
-			bool Ask (string name) => JNIEnv.CallBooleanMethod (renderer.Handle, Jni.Method (renderer, name, "()Z"));
 
 			renderer.SetAnimation (false);
 			renderer.SetOnClusterClickListener (listeners [0]);
@@ -45,12 +42,12 @@ namespace Tests {
 			renderer.SetOnClusterItemInfoWindowLongClickListener (listeners [5]);
 			renderer.OnAdd ();
 			renderer.OnClustersChanged (clusters);
-			Assert.False (Ask ("getAnimation"));
-			Assert.True (Ask ("isAdded"));
-			Assert.Equal (listeners, JavaList<Java.Lang.Object>.FromJniHandle (Call (renderer, "getListeners", "()Ljava/util/List;"), JniHandleOwnership.TransferLocalRef));
-			Assert.Equal (clusters, JavaSet.FromJniHandle (Call (renderer, "getClusters", "()Ljava/util/Set;"), JniHandleOwnership.TransferLocalRef));
+			Assert.False (Jni.Ask (renderer, "getAnimation", "()Z"));
+			Assert.True (Jni.Ask (renderer, "isAdded", "()Z"));
+			Assert.Equal (listeners, JavaList<Java.Lang.Object>.FromJniHandle (Jni.Call (renderer, "getListeners", "()Ljava/util/List;"), JniHandleOwnership.TransferLocalRef));
+			Assert.Equal (clusters, JavaSet.FromJniHandle (Jni.Call (renderer, "getClusters", "()Ljava/util/Set;"), JniHandleOwnership.TransferLocalRef));
 			renderer.OnRemove ();
-			Assert.False (Ask ("isAdded"));
+			Assert.False (Jni.Ask (renderer, "isAdded", "()Z"));
 		}
 
 		class Renderer : Java.Lang.Object, IClusterRenderer {
@@ -63,7 +60,7 @@ namespace Tests {
 			public void SetOnClusterItemInfoWindowClickListener (IOnClusterItemInfoWindowClickListener p0) => Calls.Add (p0);
 			public void SetOnClusterItemInfoWindowLongClickListener (IOnClusterItemInfoWindowLongClickListener p0) => Calls.Add (p0);
 			public void OnAdd () => Calls.Add ("add");
-			public void OnClustersChanged (ICollection p0) => Calls.Add (p0.Cast<ICluster> ().Select (c => c.Size).OrderBy (s => s).ToArray ());
+			public void OnClustersChanged (ICollection p0) => Calls.Add (ClusteringTests.Sizes (p0));
 			public void OnRemove () => Calls.Add ("remove");
 		}
 
@@ -72,14 +69,13 @@ namespace Tests {
 		{
 			var renderer = new Renderer ();
 			var listener = new Listener ();
-			void Do (string name, string signature, JValue arg) => JNIEnv.CallVoidMethod (renderer.Handle, Jni.Method (renderer, name, signature), arg);
 
-			Do ("setAnimation", "(Z)V", new JValue (true));
+			Jni.Do (renderer, "setAnimation", "(Z)V", new JValue (true));
 			foreach (var l in Listeners)
-				Do ($"setOn{l}Listener", $"(Lcom/google/maps/android/clustering/ClusterManager$On{l}Listener;)V", new JValue (listener.Handle));
-			JNIEnv.CallVoidMethod (renderer.Handle, Jni.Method (renderer, "onAdd", "()V"));
-			Do ("onClustersChanged", "(Ljava/util/Set;)V", new JValue (JavaSet.ToLocalJniHandle (Clusters ())));
-			JNIEnv.CallVoidMethod (renderer.Handle, Jni.Method (renderer, "onRemove", "()V"));
+				Jni.Do (renderer, $"setOn{l}Listener", $"(Lcom/google/maps/android/clustering/ClusterManager$On{l}Listener;)V", new JValue (listener.Handle));
+			Jni.Do (renderer, "onAdd", "()V");
+			Jni.Do (renderer, "onClustersChanged", "(Ljava/util/Set;)V", new JValue (JavaSet.ToLocalJniHandle (Clusters ())));
+			Jni.Do (renderer, "onRemove", "()V");
 			Assert.Equal (new object [] { true, listener, listener, listener, listener, listener, listener, "add", new [] { 1, 2 }, "remove" }, renderer.Calls);
 		}
 
@@ -120,10 +116,10 @@ namespace Tests {
 		public void JavaReadsDotNetPolygon ()
 		{
 			var polygon = new Polygon ();
-			Assert.Equal ("Polygon", JNIEnv.GetString (Call (polygon, "getGeometryType", "()Ljava/lang/String;"), JniHandleOwnership.TransferLocalRef));
-			Assert.Equal (IntPtr.Zero, Call (polygon, "getGeometryObject", "()Ljava/lang/Object;"));
-			AssertRings (JavaList<LatLng>.FromJniHandle (Call (polygon, "getOuterBoundaryCoordinates", "()Ljava/util/List;"), JniHandleOwnership.TransferLocalRef),
-				JavaList<IList<LatLng>>.FromJniHandle (Call (polygon, "getInnerBoundaryCoordinates", "()Ljava/util/List;"), JniHandleOwnership.TransferLocalRef));
+			Assert.Equal ("Polygon", JNIEnv.GetString (Jni.Call (polygon, "getGeometryType", "()Ljava/lang/String;"), JniHandleOwnership.TransferLocalRef));
+			Assert.Equal (IntPtr.Zero, Jni.Call (polygon, "getGeometryObject", "()Ljava/lang/Object;"));
+			AssertRings (JavaList<LatLng>.FromJniHandle (Jni.Call (polygon, "getOuterBoundaryCoordinates", "()Ljava/util/List;"), JniHandleOwnership.TransferLocalRef),
+				JavaList<IList<LatLng>>.FromJniHandle (Jni.Call (polygon, "getInnerBoundaryCoordinates", "()Ljava/util/List;"), JniHandleOwnership.TransferLocalRef));
 		}
 
 		[Fact]
