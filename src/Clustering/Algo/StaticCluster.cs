@@ -73,7 +73,7 @@ namespace Com.Google.Maps.Android.Clustering.Algo {
 			// A non-zero handle at this point means the Java object already exists and this
 			// constructor is running to attach a .NET peer to it. Returning here keeps a second
 			// Java instance from being created.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 				
 			// A null `center` is passed to Java as a null reference (`IntPtr.Zero`). The `finally`
@@ -81,10 +81,10 @@ namespace Com.Google.Maps.Android.Clustering.Algo {
 			// returned.
 			try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-					__args [0] = new JniArgumentValue ((center == null) ? IntPtr.Zero : ((global::Java.Lang.Object) center).Handle);
+					__args [0] = new JniArgumentValue ((center == null) ? IntPtr.Zero : center.Handle);
         			// Passing this object's runtime type lets a .NET subclass be created as its
         			// matching Java type instead of the plain base class.
-        			var __r = _members.InstanceMethods.StartCreateInstance ("(Lcom/google/android/gms/maps/model/LatLng;)V", ((object) this).GetType (), __args);
+        			var __r = _members.InstanceMethods.StartCreateInstance ("(Lcom/google/android/gms/maps/model/LatLng;)V", GetType (), __args);
         			// The handle must be attached before `FinishCreateInstance` runs the Java
         			// constructor, so that any call back into .NET during construction finds this
         			// peer.
@@ -224,8 +224,7 @@ namespace Com.Google.Maps.Android.Clustering.Algo {
 		{
 			global::Com.Google.Maps.Android.Clustering.Algo.StaticCluster __this = global::Java.Lang.Object.GetObject<global::Com.Google.Maps.Android.Clustering.Algo.StaticCluster> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Java.Lang.Object p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (native_t, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.Add (p0);
-			return __ret;
+			return __this.Add (p0);
 		}
 #pragma warning restore 0169
 
@@ -269,8 +268,7 @@ namespace Com.Google.Maps.Android.Clustering.Algo {
 		{
 			global::Com.Google.Maps.Android.Clustering.Algo.StaticCluster __this = global::Java.Lang.Object.GetObject<global::Com.Google.Maps.Android.Clustering.Algo.StaticCluster> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Java.Lang.Object p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (native_t, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.Remove (p0);
-			return __ret;
+			return __this.Remove (p0);
 		}
 #pragma warning restore 0169
 
