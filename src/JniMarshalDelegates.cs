@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Read by that scheme, this type takes four doubles after the two pointers and returns a bool.
+/// Each name spells its JNI signature: this type takes four doubles after the two pointers and returns a bool.
 /// </summary>
 delegate bool _JniMarshal_PPDDDD_Z (IntPtr jnienv, IntPtr klass, double p0, double p1, double p2, double p3);
 delegate bool _JniMarshal_PPDD_Z (IntPtr jnienv, IntPtr klass, double p0, double p1);
